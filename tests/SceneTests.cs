@@ -84,7 +84,7 @@ namespace MainStoryOneVallaVan.Tests
         }
 
         [Fact]
-        public void SceneplaysInOrderAndTheAnswerEndsItOnThePromptLine()
+        public void ScenePlaysInOrderAndTheAnswerEndsItOnThePromptLine()
         {
             using var scene = new Scene();
             foreach (string part in new[]
